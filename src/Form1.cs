@@ -157,7 +157,7 @@ namespace IptvPlayer
             toolTip1.SetToolTip(this.btnRepeatToggle, "Video Döngü Seçenekleri");
 
             string localVersion = "1.0.0.3"; // Yerel versiyonunuzu sabitleyin
-            string url = "https://api.player-vendor.example/api/version";
+            string url = Environment.GetEnvironmentVariable("IPTV_VERSION_URL") ?? "https://api.player-vendor.example/api/version";
 
             try
             {
