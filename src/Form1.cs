@@ -624,7 +624,7 @@ namespace IptvPlayer
                 timerUpdateUI.Stop();
             }));
 
-            _mediaPlayer.Stopped += (s, e) => this.Invoke(new Action(() =>
+            _mediaPlayer.Stopped += (s, e) => this.BeginInvoke(new Action(() =>
             {
                 btnPlayPause.Text = "▶";
                 tbSeek.Value = 0;
@@ -633,7 +633,7 @@ namespace IptvPlayer
             }));
 
             // Medya bittiğinde (otomatik sonraki bölüme geçiş) olayını işle
-            _mediaPlayer.EndReached += (s, e) => this.Invoke(new Action(() =>
+            _mediaPlayer.EndReached += (s, e) => this.BeginInvoke(new Action(() =>
             {
                 switch (_playbackMode)
                 {
@@ -773,7 +773,7 @@ namespace IptvPlayer
         private void BtnMute_Click(object sender, EventArgs e)
         {
             _mediaPlayer.Mute = !_mediaPlayer.Mute;
-            btnMute.Text = _mediaPlayer.Mute ? "🔊" : "🔇";
+            btnMute.Text = _mediaPlayer.Mute ? "🔇" : "🔊";
         }
 
         private void InitializeSettingsMenu()
