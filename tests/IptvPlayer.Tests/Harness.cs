@@ -52,7 +52,7 @@ namespace IptvPlayer.Tests
         public void Dispose() { if (!_process.HasExited) _process.Kill(); }
     }
 
-    /// <summary>Form1 as Program joins it (Tag holds the loading form), shown on a thread of its own.</summary>
+    /// <summary>Form1 as Program joins it (Tag holds the loading form), shown on the one UI thread that runs the tests.</summary>
     public sealed class Session : IDisposable
     {
         public const string User = "demo", Password = "demo123";
@@ -176,9 +176,9 @@ namespace IptvPlayer.Tests
         /// <summary>Clicks the item of the list's own context menu.</summary>
         public void Menu(string text) => List.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == text).PerformClick();
 
-        public string Message(int seconds = 10)
+        public string Message()
         {
-            Until(() => Messages.Count > 0, seconds);
+            Until(() => Messages.Count > 0);
             string message = Messages[0];
             Messages.RemoveAt(0);
             return message;
