@@ -10,7 +10,6 @@ namespace IptvPlayer
     {
         public LoadingForm()
         {
-            Text = "VellaDex";
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             ClientSize = new Size(300, 100);
