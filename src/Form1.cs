@@ -969,8 +969,8 @@ namespace IptvPlayer
         }
 
         /// <summary>
-        /// A separate fullscreen path. It uses Maximized, leaves _isFullscreen and the saved bounds
-        /// untouched, and always returns to Normal.
+        /// A separate fullscreen path. It uses Maximized and returns to Normal; a fullscreen that
+        /// ToggleFullscreen entered ends through it, so _isFullscreen clears and the saved bounds return.
         /// </summary>
         private void BtnFullscreen_Click(object sender, EventArgs e)
         {
@@ -981,6 +981,7 @@ namespace IptvPlayer
                 this.FormBorderStyle = FormBorderStyle.Sizable;
                 pnlLeft.Show();
                 pnlControls.Show();
+                if (_isFullscreen) ToggleFullscreen();
             }
             else
             {
@@ -1436,6 +1437,7 @@ namespace IptvPlayer
                 // Kontrollerin görünürlüğünü varsayılan haline getir
                 pnlLeft.Visible = true;
                 pnlControls.Visible = true;
+                if (_isFullscreen) ToggleFullscreen();
             }
         }
 

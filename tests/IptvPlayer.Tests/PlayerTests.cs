@@ -146,9 +146,15 @@ namespace IptvPlayer.Tests
             Assert.True(left.Visible && controls.Visible);
 
             var overlay = s.Get<Panel>("pnlOverlay");
+            var bounds = s.Form.Bounds;
             Session.Raise(overlay, "OnDoubleClick", EventArgs.Empty);
             Assert.Equal(FormBorderStyle.None, s.Form.FormBorderStyle);
             Assert.Equal(Screen.PrimaryScreen.Bounds, s.Form.Bounds);
+            Assert.False(left.Visible);
+            s.Key(Keys.Escape);
+            Assert.Equal(bounds, s.Form.Bounds);
+            Session.Raise(overlay, "OnDoubleClick", EventArgs.Empty);
+            Assert.Equal(FormBorderStyle.None, s.Form.FormBorderStyle);
             Assert.False(left.Visible);
             Session.Raise(overlay, "OnDoubleClick", EventArgs.Empty);
             Assert.Equal(FormBorderStyle.Sizable, s.Form.FormBorderStyle);
