@@ -610,7 +610,7 @@ namespace IptvPlayer
 
             // Oynatma durumu olayları
 
-            _mediaPlayer.Playing += (s, e) => this.Invoke(new Action(() =>
+            _mediaPlayer.Playing += (s, e) => this.BeginInvoke(new Action(() =>
             {
                 // Track lists are read on Playing, once the media has exposed them.
                 UpdateTrackMenus();
@@ -618,7 +618,7 @@ namespace IptvPlayer
                 timerUpdateUI.Start();
             }));
 
-            _mediaPlayer.Paused += (s, e) => this.Invoke(new Action(() =>
+            _mediaPlayer.Paused += (s, e) => this.BeginInvoke(new Action(() =>
             {
                 btnPlayPause.Text = "▶";
                 timerUpdateUI.Stop();
@@ -663,7 +663,7 @@ namespace IptvPlayer
             }));
 
             // Süre ve pozisyon değiştiğinde zaman çubuğunu güncelle
-            _mediaPlayer.LengthChanged += (s, e) => this.Invoke(new Action(() => UpdateTimeLabel()));
+            _mediaPlayer.LengthChanged += (s, e) => this.BeginInvoke(new Action(() => UpdateTimeLabel()));
             timerUpdateUI.Tick += (s, e) => UpdateTimeLabel();
 
             // İlk ses değerini ayarla
@@ -687,8 +687,9 @@ namespace IptvPlayer
         {
             if (_mediaPlayer.IsSeekable)
             {
-                // 10 saniye geri git (milisaniye cinsinden)
-                _mediaPlayer.Time -= 10000;
+                // 10 saniye geri git (milisaniye cinsinden); never before 0, as libvlc reads a
+                // negative time back as an overflowing value.
+                _mediaPlayer.Time = Math.Max(0, _mediaPlayer.Time - 10000);
             }
         }
 

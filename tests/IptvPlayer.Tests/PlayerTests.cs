@@ -24,6 +24,8 @@ namespace IptvPlayer.Tests
             using var s = PlayFirstFilm();
             var time = s.Get<Label>("lblTime");
             Session.Until(() => Regex.IsMatch(time.Text, @"^00:00:0[1-9] / 00:00:2\d$"));
+            s.Click("btnRewind");
+            Assert.InRange(s.Player.Time, 0, 1000);
             var volume = s.Get<TrackBar>("tbVolume");
             volume.Value = 40;
             Session.Raise(volume, "OnScroll", EventArgs.Empty);
@@ -181,6 +183,13 @@ namespace IptvPlayer.Tests
             s.Playing(Second);
             Assert.Equal(1, s.Selected);
             s.Key(Keys.Up);
+            s.Playing(First);
+            Assert.Equal(0, s.Selected);
+            for (int i = 0; i < 10; i++)
+            {
+                s.Key(i % 2 == 0 ? Keys.Down : Keys.Up);
+                Session.Pump(50);
+            }
             s.Playing(First);
             Assert.Equal(0, s.Selected);
         });
