@@ -506,20 +506,23 @@ namespace IptvPlayer
                     {
                         case "live":
                             _currentMainCategory = MainCategory.Live;
-                            // The categories are awaited before NavigateTo. The lambda reads the
-                            // field when it runs, so Back later redisplays whatever list the field
-                            // holds then.
-                            await LoadLiveCategoriesAsync();
+                            // The categories are awaited before NavigateTo; a failed fetch shows its
+                            // error and stays on the main menu. The lambda reads the field when it
+                            // runs, so Back later redisplays whatever list the field holds then.
+                            try { await LoadLiveCategoriesAsync(); }
+                            catch (Exception ex) { MessageBox.Show("Failed to load categories: " + ex.Message, "Error"); break; }
                             NavigateTo(() => DisplayCategories(_liveCategories));
                             break;
                         case "vod":
                             _currentMainCategory = MainCategory.Vod;
-                            await LoadVodCategoriesAsync();
+                            try { await LoadVodCategoriesAsync(); }
+                            catch (Exception ex) { MessageBox.Show("Failed to load categories: " + ex.Message, "Error"); break; }
                             NavigateTo(() => DisplayCategories(_vodCategories));
                             break;
                         case "series":
                             _currentMainCategory = MainCategory.Series;
-                            await LoadSeriesCategoriesAsync();
+                            try { await LoadSeriesCategoriesAsync(); }
+                            catch (Exception ex) { MessageBox.Show("Failed to load categories: " + ex.Message, "Error"); break; }
                             NavigateTo(() => DisplayCategories(_seriesCategories));
                             break;
                     }

@@ -25,7 +25,7 @@ namespace IptvPlayer.Tests
             int refused = Stub.Provider.Count("password=wrong&action=get_live_categories HTTP/1.1\" 401");
             s.Activate("Canlı Kanallar");
             Session.Until(() => Stub.Provider.Count("password=wrong&action=get_live_categories HTTP/1.1\" 401") > refused);
-            Session.Pump(500);
+            Assert.StartsWith("Failed to load categories: ", s.Message());
             Assert.Equal(4, s.Rows.Length);
             Assert.False(s.Get<Button>("btnBack").Visible);
         });
