@@ -205,12 +205,14 @@ namespace IptvPlayer
         private void NavigateTo(Action displayAction)
         {
             _navigationStack.Push(displayAction);
+            _searchBaseItems = null;
             displayAction.Invoke();
             UpdateBackButton();
         }
 
         private void BtnBack_Click(object sender, EventArgs e)
         {
+            _searchBaseItems = null;
             // From favourites, Back always returns to a fresh main menu, whatever the stack depth.
             if (_currentMainCategory == MainCategory.Favorites)
             {
@@ -337,6 +339,7 @@ namespace IptvPlayer
                 using var client = new HttpClient();
                 var streams = await FetchData<List<T>>(client, action, $"&category_id={categoryId}");
                 lvContent.Items.Clear();
+                _searchBaseItems = null;
                 if (streams == null) return;
                 foreach (var stream in streams)
                 {
@@ -356,6 +359,7 @@ namespace IptvPlayer
                 using var client = new HttpClient();
                 var seriesList = await FetchData<List<Series>>(client, "get_series", $"&category_id={categoryId}");
                 lvContent.Items.Clear();
+                _searchBaseItems = null;
                 if (seriesList == null) return;
                 foreach (var series in seriesList)
                 {
@@ -372,6 +376,7 @@ namespace IptvPlayer
                 using var client = new HttpClient();
                 var seriesInfo = await FetchData<SeriesInfoResponse>(client, "get_series_info", $"&series_id={series.SeriesId}");
                 lvContent.Items.Clear();
+                _searchBaseItems = null;
                 if (seriesInfo?.Seasons == null) return;
                 foreach (var season in seriesInfo.Seasons)
                 {
@@ -419,7 +424,7 @@ namespace IptvPlayer
         /// Filters the current list by a case-insensitive substring match. The first non-empty text
         /// snapshots the visible items. Every later keystroke filters that same snapshot, so typing
         /// "ab" and then deleting back to "a" widens the list again. Clearing the box restores the
-        /// snapshot and drops it.
+        /// snapshot and drops it. A new screen drops it too, so the search then works on that screen.
         /// </summary>
         private void TxtSearch_TextChanged(object sender, EventArgs e)
         {

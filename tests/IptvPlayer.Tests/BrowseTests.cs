@@ -92,6 +92,13 @@ namespace IptvPlayer.Tests
             Assert.Equal(4, s.Rows.Length);
             s.Activate("Filmler");
             Session.Until(() => s.Rows.Contains("📂 Aksiyon"));
+            search.Text = "aks";
+            s.Activate("Aksiyon");
+            Session.Until(() => s.Rows.Contains("🎥 Gece Treni"));
+            search.Text = "gece";
+            Assert.Equal(new[] { "🎥 Gece Treni" }, s.Rows);
+            search.Text = "";
+            Assert.Equal(new[] { "🎥 Kayıp Şehir", "🎥 Gece Treni" }, s.Rows);
         });
     }
 }
