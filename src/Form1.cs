@@ -330,14 +330,16 @@ namespace IptvPlayer
 
         /// <summary>
         /// Runs fire-and-forget from a navigation action. The old list stays visible until the
-        /// fetch returns, and only then is it cleared.
+        /// fetch returns, and only then is it cleared, unless the user has left this screen by then.
         /// </summary>
         private async void DisplayStreams<T>(string categoryId, string action) where T : class
         {
             try
             {
+                var screen = _navigationStack.Peek();
                 using var client = new HttpClient();
                 var streams = await FetchData<List<T>>(client, action, $"&category_id={categoryId}");
+                if (screen != _navigationStack.Peek()) return;
                 lvContent.Items.Clear();
                 _searchBaseItems = null;
                 if (streams == null) return;
@@ -356,8 +358,10 @@ namespace IptvPlayer
         {
             try
             {
+                var screen = _navigationStack.Peek();
                 using var client = new HttpClient();
                 var seriesList = await FetchData<List<Series>>(client, "get_series", $"&category_id={categoryId}");
+                if (screen != _navigationStack.Peek()) return;
                 lvContent.Items.Clear();
                 _searchBaseItems = null;
                 if (seriesList == null) return;
@@ -373,8 +377,10 @@ namespace IptvPlayer
         {
             try
             {
+                var screen = _navigationStack.Peek();
                 using var client = new HttpClient();
                 var seriesInfo = await FetchData<SeriesInfoResponse>(client, "get_series_info", $"&series_id={series.SeriesId}");
+                if (screen != _navigationStack.Peek()) return;
                 lvContent.Items.Clear();
                 _searchBaseItems = null;
                 if (seriesInfo?.Seasons == null) return;
