@@ -21,6 +21,8 @@ namespace IptvPlayer
     {
         private System.Windows.Forms.Timer _mousePollTimer;
         private Point _lastMousePosition;
+        // Cursor.Hide and Cursor.Show are counted, so each runs only when the state changes.
+        private bool _cursorHidden;
         /// <summary>
         /// Stack of screen display actions. The top is the screen currently shown.
         /// </summary>
@@ -951,7 +953,7 @@ namespace IptvPlayer
             pnlControls.Visible = true;
             pnlTopControls.Visible = true;
             pnlTop.Visible = true;
-            Cursor.Show(); // Focus kalktığı için imleci geri getir
+            if (_cursorHidden) { Cursor.Show(); _cursorHidden = false; } // Focus kalktığı için imleci geri getir
         }
 
         private void HideControls()
@@ -969,8 +971,7 @@ namespace IptvPlayer
 
             // The cursor is hidden only during playback, so a paused or stopped player keeps it
             // visible.
-            if (_mediaPlayer.IsPlaying)
-                Cursor.Hide();
+            if (_mediaPlayer.IsPlaying && !_cursorHidden) { Cursor.Hide(); _cursorHidden = true; }
         }
 
         private void MousePollTimer_Tick(object sender, EventArgs e)
