@@ -252,7 +252,7 @@ namespace IptvPlayer
         /// </summary>
         private async Task<T> FetchData<T>(HttpClient client, string action, string parameters = "")
         {
-            string url = $"{_serverUrl}/player_api.php?username={_username}&password={_password}&action={action}{parameters}";
+            string url = $"{_serverUrl}/player_api.php?username={Uri.EscapeDataString(_username)}&password={Uri.EscapeDataString(_password)}&action={action}{parameters}";
             var response = await client.GetStringAsync(url);
             return JsonConvert.DeserializeObject<T>(response);
         }
@@ -552,7 +552,7 @@ namespace IptvPlayer
                 case LiveStream liveStream:
                     // The live URL has the form {server}/live/{user}/{password}/{streamId}.ts. It
                     // is played directly without an info request.
-                    string liveUrl = $"{_serverUrl}/live/{_username}/{_password}/{liveStream.StreamId}.ts";
+                    string liveUrl = $"{_serverUrl}/live/{Uri.EscapeDataString(_username)}/{Uri.EscapeDataString(_password)}/{liveStream.StreamId}.ts";
                     _mediaPlayer.Play(new Media(_libVLC, new Uri(liveUrl)));
                     break;
                 case VodStream vod:
@@ -569,7 +569,7 @@ namespace IptvPlayer
                 case SeriesEpisode episode:
                     // Episodes use their own container extension. Films must first ask
                     // get_vod_info for theirs.
-                    string episodeUrl = $"{_serverUrl}/series/{_username}/{_password}/{episode.Id}.{episode.ContainerExtension}";
+                    string episodeUrl = $"{_serverUrl}/series/{Uri.EscapeDataString(_username)}/{Uri.EscapeDataString(_password)}/{episode.Id}.{episode.ContainerExtension}";
                     _mediaPlayer.Play(new Media(_libVLC, new Uri(episodeUrl)));
                     break;
             }
@@ -587,7 +587,7 @@ namespace IptvPlayer
                 var vodInfo = await FetchData<VodInfoResponse>(client, "get_vod_info", $"&vod_id={vod.StreamId}");
                 if (vodInfo != null && vodInfo.MovieData?.ContainerExtension != null)
                 {
-                    string vodUrl = $"{_serverUrl}/movie/{_username}/{_password}/{vod.StreamId}.{vodInfo.MovieData.ContainerExtension}";
+                    string vodUrl = $"{_serverUrl}/movie/{Uri.EscapeDataString(_username)}/{Uri.EscapeDataString(_password)}/{vod.StreamId}.{vodInfo.MovieData.ContainerExtension}";
                     _mediaPlayer.Play(new Media(_libVLC, new Uri(vodUrl)));
                 }
             }

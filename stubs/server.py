@@ -4,7 +4,7 @@ maker's version service (/api/version). Serves stubs/catalog.json on 127.0.0.1.
 Start: python3 stubs/server.py --port 8080 [--version 9.9.9]  (--version announces another VerAdi)."""
 import argparse, json, os, re
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
-from urllib.parse import urlparse, parse_qs
+from urllib.parse import urlparse, parse_qs, unquote
 
 HERE = os.path.dirname(os.path.abspath(__file__))
 ACTIONS = {
@@ -33,7 +33,7 @@ class Handler(BaseHTTPRequestHandler):
             return self.player_api(query)
         media = MEDIA.match(url.path)
         if media:
-            kind, user, password, item_id, ext = media.groups()
+            kind, user, password, item_id, ext = map(unquote, media.groups())
             if not self.authorised(user, password):
                 return self.send_error(401)
             item = find_media(kind, item_id, ext)
