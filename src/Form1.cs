@@ -1031,12 +1031,13 @@ namespace IptvPlayer
 
         /// <summary>
         /// KeyPreview lets the form see keys before the focused control. Handled keeps the ListView
-        /// from also moving its selection on Up and Down.
+        /// from also moving its selection on Up and Down. Keys typed in the search box stay there.
         /// </summary>
         private void Form1_KeyDown(object sender, KeyEventArgs e)
         {
             // Her tuş basımında kontrolleri göster ve gizlemeyi geciktir
             ResetInactivityTimer();
+            if (txtSearch.Focused) return;
 
             switch (e.KeyCode)
             {
