@@ -1362,7 +1362,7 @@ namespace IptvPlayer
             }
             catch (Exception ex)
             {
-                Console.WriteLine("Favoriler kaydedilemedi: " + ex.Message);
+                MessageBox.Show("Favoriler kaydedilemedi: " + ex.Message, "Hata");
             }
         }
 
@@ -1394,7 +1394,8 @@ namespace IptvPlayer
             {
                 Console.WriteLine("Favoriler yüklenemedi: " + ex.Message);
                 // Any read or parse failure, including a disallowed type, leaves favourites empty.
-                // The next save then overwrites the file with that empty state.
+                // The file is first copied aside, so the next save does not destroy what it held.
+                try { System.IO.File.Copy(FavoritesFileName, FavoritesFileName + ".bak", true); } catch (Exception) { }
                 _favorites = new Dictionary<string, List<object>>();
             }
         }
