@@ -114,7 +114,7 @@ namespace IptvPlayer
             _username = username;
             _password = password;
 
-            // 5. Olayları göreve ata
+            // Olayları göreve ata
             this.Load += new EventHandler(Form1_Load);
             this.FormClosing += new FormClosingEventHandler(Form1_FormClosing);
             lvContent.ItemActivate += new EventHandler(LvContent_ItemActivate);
@@ -881,7 +881,7 @@ namespace IptvPlayer
         }
 
         // ===========================================
-        // 3. Track Seçim Olayları
+        // Track Seçim Olayları
         // ===========================================
         private void OnAudioTrackSelected(object sender, EventArgs e)
         {
