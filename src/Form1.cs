@@ -789,8 +789,9 @@ namespace IptvPlayer
 
         private void BtnMute_Click(object sender, EventArgs e)
         {
-            _mediaPlayer.Mute = !_mediaPlayer.Mute;
-            btnMute.Text = _mediaPlayer.Mute ? "🔇" : "🔊";
+            bool mute = !_mediaPlayer.Mute;
+            _mediaPlayer.Mute = mute;
+            btnMute.Text = mute ? "🔇" : "🔊";
         }
 
         private void InitializeSettingsMenu()
