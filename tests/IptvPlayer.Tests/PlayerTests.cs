@@ -25,7 +25,7 @@ namespace IptvPlayer.Tests
             var time = s.Get<Label>("lblTime");
             Session.Until(() => Regex.IsMatch(time.Text, @"^00:00:0[1-9] / 00:00:2\d$"));
             s.Click("btnRewind");
-            Assert.InRange(s.Player.Time, 0, 1000);
+            Session.Until(() => s.Player.Time >= 0 && s.Player.Time <= 1000);
             var volume = s.Get<TrackBar>("tbVolume");
             volume.Value = 40;
             Session.Raise(volume, "OnScroll", EventArgs.Empty);
